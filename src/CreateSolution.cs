@@ -207,6 +207,10 @@ namespace SupermodelPlugin
                 {
                 }
             }
+            finally
+            {
+                parametersForm.Dispose();
+            }
         }
     }
 }
